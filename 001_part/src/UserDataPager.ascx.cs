@@ -1,0 +1,221 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+
+/// <summary>
+/// Shows a query's rows page by page in a GridView or DataList. pds is static, so the page index
+/// the click handlers read is kept across postbacks and shared by every instance. lbtnForward moves
+/// to the previous page and lbtnBackwards to the next.
+/// </summary>
+public class UserDataPager : System.Web.UI.UserControl
+{
+
+    //创建SqlConnection和PagedDataSource对象
+    static private PagedDataSource pds = new PagedDataSource();
+    private SqlConnection con;
+
+    protected Label lbldatanum;
+    protected Label lblnum;
+    protected Label lblCurrentPage;
+    protected Label lblcount;
+    protected LinkButton lbtnFirst;
+    protected LinkButton lbtnForward;
+    protected LinkButton lbtnBackwards;
+    protected LinkButton lbtnLast;
+
+    //操作的对象
+    private object _OperateID = null;
+    /// <summary>
+    /// Must be a GridView or DataList before the first load. Other types update the labels but bind
+    /// nothing, and null throws in PageView.
+    /// </summary>
+    public object OperateID
+    {
+        get { return _OperateID; }
+        set { _OperateID = value; }
+    }
+
+    //每页显示的记录数
+    private int _PageNum = 5;
+    public int PageNum
+    {
+        get { return _PageNum; }
+        set { _PageNum = value; }
+    }
+
+    //数据库连接
+    private string _StrSQL = "";
+    public string StrSQL
+    {
+        get { return _StrSQL; }
+        set { _StrSQL = value; }
+    }
+    //查询语句
+    private string _DataSQL = "";
+    public string DataSQL
+    {
+        get { return _DataSQL; }
+        set { _DataSQL = value; }
+    }
+
+    #region 分页方法
+    private void PageView(int Current)
+    {
+        //获取OperateID的类型名称 如果是GridView或DataList的话就绑定，否则不绑定
+        string ControlType = _OperateID.GetType().ToString();
+        // Keeps only the text after the last dot, so "System.Web.UI.WebControls.GridView" gives
+        // "GridView".
+        ControlType = ControlType.Substring(ControlType.LastIndexOf(".") + 1, ControlType.Length - 1 - ControlType.LastIndexOf("."));
+
+
+        //连接数据库
+        con = new SqlConnection(_StrSQL);
+
+        //设置PagedDataSource（分页数据源）参数
+        pds.AllowPaging = true; //启用分页
+        pds.PageSize = _PageNum; //每页显示的数据行数
+        pds.CurrentPageIndex = Current;//设置当前所在页
+        con.Open();
+
+
+
+        // The full result set is read on every call, and paging is done in memory over its
+        // DefaultView.
+        SqlDataAdapter sda = new SqlDataAdapter(_DataSQL, con);
+        DataSet ds = new DataSet();
+        sda.Fill(ds);
+        pds.DataSource = ds.Tables[0].DefaultView;
+
+        // For example, 12 rows at 5 per page give 3 pages.
+        lblcount.Text = pds.PageCount.ToString();   //总页数
+        lblCurrentPage.Text = (pds.CurrentPageIndex + 1).ToString(); //当前页数
+        lblnum.Text = _PageNum.ToString();//每页记录数
+
+        lbldatanum.Text = ds.Tables[0].Rows.Count.ToString();
+
+        //判断按钮是否可用
+        if (pds.PageCount > 1)
+        {
+            // Only the next and last links are set here; the click handlers set the first and
+            // previous links.
+            lbtnBackwards.Enabled = true;
+            lbtnLast.Enabled = true;
+        }
+        else
+        {
+            lbtnBackwards.Enabled = false;
+            lbtnLast.Enabled = false;
+        }
+
+        //绑定控件
+        if (ControlType == "GridView")
+        {
+            ((GridView)_OperateID).DataSource = pds;//绑定数据源对象
+            ((GridView)_OperateID).DataBind();//数据绑定
+        }
+        else if (ControlType == "DataList")
+        {
+            ((DataList)_OperateID).DataSource = pds;//绑定数据源对象
+            ((DataList)_OperateID).DataBind();//数据绑定
+        }
+
+        //释放资源
+        con.Close();
+
+    }
+    #endregion
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        // Postbacks skip this, and the click handlers rebind the page they move to.
+        if (!Page.IsPostBack)
+        {
+            //加载第一页数据
+            PageView(0);
+        }
+
+    }
+
+    #region 开始页
+    protected void lbtnFirst_Click(object sender, EventArgs e)
+    {
+        //设置当前页为第1页
+        pds.CurrentPageIndex = 0;
+        PageView(pds.CurrentPageIndex);//绑定当前页
+
+        //判断按钮是否可用
+        lbtnFirst.Enabled = false;
+        lbtnForward.Enabled = false;
+        lbtnBackwards.Enabled = true;
+        lbtnLast.Enabled = true;
+
+    }
+    #endregion
+
+    #region 上一页
+    protected void lbtnForward_Click(object sender, EventArgs e)
+    {
+        if (pds.CurrentPageIndex > 0)
+        {
+            pds.CurrentPageIndex = pds.CurrentPageIndex - 1;
+            PageView(pds.CurrentPageIndex);//绑定当前页
+
+            //判断按钮是否可用
+            lbtnBackwards.Enabled = true;
+            lbtnLast.Enabled = true;
+
+            if (pds.CurrentPageIndex == 0)
+            {
+                lbtnForward.Enabled = false;
+                lbtnFirst.Enabled = false;
+            }
+
+        }
+
+    }
+    #endregion
+
+    #region 下一页
+    protected void lbtnBackwards_Click(object sender, EventArgs e)
+    {
+        // Advancing stops at the last index, PageCount - 1.
+        if (pds.CurrentPageIndex < pds.PageCount - 1)
+        {
+            lbtnFirst.Enabled = true;
+            lbtnForward.Enabled = true;
+
+            pds.CurrentPageIndex = pds.CurrentPageIndex + 1;
+            PageView(pds.CurrentPageIndex);//绑定当前页
+
+            if (pds.CurrentPageIndex == pds.PageCount - 1)
+            {
+                lbtnBackwards.Enabled = false;
+                lbtnLast.Enabled = false;
+            }
+
+        }
+
+    }
+    #endregion
+
+    #region 末页
+    protected void lbtnLast_Click(object sender, EventArgs e)
+    {
+        //设置当前页为最后一页
+        pds.CurrentPageIndex = pds.PageCount - 1;
+        PageView(pds.CurrentPageIndex);//绑定当前页
+
+        //判断按钮是否可用
+        lbtnLast.Enabled = false;
+        lbtnBackwards.Enabled = false;
+        lbtnFirst.Enabled = true;
+        lbtnForward.Enabled = true;
+    }
+    #endregion
+}
