@@ -8,8 +8,8 @@ using System.Transactions;
 using System.Data;
 using System.Web.UI.HtmlControls;
 using System.Security.Cryptography;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Data.Common;
 using System.Web.Security;
 using System.Web.SessionState;
@@ -82,7 +82,7 @@ public partial class _Default : System.Web.UI.Page
             }
             try
             {
-                IQueryable<Department> l = entities.Wy_bm;
+                IQueryable<Wy_bm> l = entities.Wy_bm;
                 //添加申请
                 ddp_khbm.DataSource = l;
                 ddp_khbm.DataTextField = "bm";
@@ -116,7 +116,7 @@ public partial class _Default : System.Web.UI.Page
         {
             string mac = GetClientMac();
             mac = webncxk_class.Encrypt(mac, webncxk_class.salt, webncxk_class.jmmy);
-            AttendanceSchedule kq = entities.Wy_kqsj.First();
+            Wy_kqsj kq = entities.Wy_kqsj.First();
             int swsb_1 = kq.Swsb1.Value.Hour * 60 + kq.Swsb1.Value.Minute;
             int swsb_2 = kq.Swsb2.Value.Hour * 60 + kq.Swsb2.Value.Minute;
             int swxb_1 = kq.Swxb1.Value.Hour * 60 + kq.Swxb1.Value.Minute;
@@ -168,7 +168,7 @@ public partial class _Default : System.Web.UI.Page
                 return;
             }
             int id = u_ry.First().ID;//当前用户ID
-            IQueryable<EmployeeAttendance> UY_KQSJ = entities.Wy_ygkq.Where(g => g.yhid == id && (g.swsb == null || g.swxb == null || g.xwsb == null || g.xwxb == null));
+            IQueryable<Wy_ygkq> UY_KQSJ = entities.Wy_ygkq.Where(g => g.yhid == id && (g.swsb == null || g.swxb == null || g.xwsb == null || g.xwxb == null));
             //记录当前的星期
             string xqj = "";
             switch (t.DayOfWeek)
@@ -190,7 +190,7 @@ public partial class _Default : System.Web.UI.Page
                     if (swsb_1 <= nowt && nowt <= swsb_2)
                     {
                         //上午上班
-                        EmployeeAttendance kqq = new EmployeeAttendance() { yhid = id, swsb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
+                        Wy_ygkq kqq = new Wy_ygkq() { yhid = id, swsb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
                         entities.Wy_ygkq.AddObject(kqq);
                         entities.SaveChanges();
                         ts.Complete();
@@ -199,7 +199,7 @@ public partial class _Default : System.Web.UI.Page
                     else if (swxb_1 <= nowt && nowt <= swxb_2)
                     {
                         //上午下班
-                        EmployeeAttendance kqq = new EmployeeAttendance() { yhid = id, swxb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
+                        Wy_ygkq kqq = new Wy_ygkq() { yhid = id, swxb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
                         entities.Wy_ygkq.AddObject(kqq);
                         entities.SaveChanges();
                         ts.Complete();
@@ -208,7 +208,7 @@ public partial class _Default : System.Web.UI.Page
                     else if (xwsb_1 <= nowt && nowt <= xwsb_2)
                     {
                         //下午上班
-                        EmployeeAttendance kqq = new EmployeeAttendance() { yhid = id, xwsb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
+                        Wy_ygkq kqq = new Wy_ygkq() { yhid = id, xwsb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
                         entities.Wy_ygkq.AddObject(kqq);
                         entities.SaveChanges();
                         ts.Complete();
@@ -217,7 +217,7 @@ public partial class _Default : System.Web.UI.Page
                     else if (xwxb_1 <= nowt && nowt <= xwxb_2)
                     {
                         //下午下班
-                        EmployeeAttendance kqq = new EmployeeAttendance() { yhid = id, xwxb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
+                        Wy_ygkq kqq = new Wy_ygkq() { yhid = id, xwxb = t, xm = xm, bm = bm, khn = t.Year, khy = t.Month, khxqj = xqj };
                         entities.Wy_ygkq.AddObject(kqq);
                         entities.SaveChanges();
                         ts.Complete();

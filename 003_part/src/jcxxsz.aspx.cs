@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Transactions;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using WykqModel;
 public partial class admin_jcxxsz : System.Web.UI.Page
 {
@@ -19,14 +19,14 @@ public partial class admin_jcxxsz : System.Web.UI.Page
 
         // Only a session user whose Yhm is exactly "admin" may stay. Response.Redirect(string)
         // ends the response, so the rest of Page_Load does not run for anyone else.
-        Wy_admin wy_admin_model = Session["user"] as Wy_admin;
+        Wy_admin wy_admin_model = Session["admin"] as Wy_admin;
         if (wy_admin_model == null)//如果session中不存在需要厚的内容，则强制跳转至登录界面
         {
-            Response.Redirect("admin_denglu.aspx");
+            Response.Redirect("login.aspx");
         }
         else if (wy_admin_model.Yhm != "admin")
         {
-            Response.Redirect("admin_denglu.aspx");
+            Response.Redirect("login.aspx");
         }
 
         if (!IsPostBack)

@@ -13,16 +13,16 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
 
         // Access needs a logged-in admin record in session whose user name is exactly "admin"; any
         // other account is sent back to the login page.
-        WykqModel.Wy_admin u = Session["admin_info"] as WykqModel.Wy_admin;
+        WykqModel.Wy_admin u = Session["admin"] as WykqModel.Wy_admin;
         if (u == null)
         {
             // Response.Redirect with one argument ends the response, so nothing after it runs for
             // a turned-away visitor.
-            Response.Redirect("~/login.aspx");
+            Response.Redirect("~/admin/login.aspx");
         }
         else if (u.Yhm != "admin")
         {
-            Response.Redirect("~/login.aspx");
+            Response.Redirect("~/admin/login.aspx");
         }
 
         // The lists are filled only on the first request, so post-backs keep the user's choices.
@@ -639,5 +639,6 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
 
     protected void Btn_cx_dy_Click(object sender, EventArgs e)
     {
+        layeriujq.print("printArea", this);
     }
 }

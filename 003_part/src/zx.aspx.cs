@@ -13,7 +13,7 @@ public partial class admin_gly_zx : System.Web.UI.Page
 
         // Clearing this key signs the administrator out; the session itself and its other keys
         // stay.
-        Session["admin_user_name"] = null;
+        Session["admin"] = null;
         // Redirect ends the response here, so nothing after this line runs.
         Response.Redirect("/admin/login.aspx");
     }

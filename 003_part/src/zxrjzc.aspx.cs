@@ -29,7 +29,7 @@ public partial class RegistrationPage : System.Web.UI.Page
 
             if (!IsPostBack)
             {
-                string SqmClools = (Application["ConnectionStrings"]).ToString();
+                string SqmClools = (Application["c"] ?? (Application["c"] = JS.LicheckTION())).ToString();
                 var regList = from ss in Entity.Wy_rjzc select ss;
                 if (regList.Count() == 0 || regList.Count() >= 2)
                 {

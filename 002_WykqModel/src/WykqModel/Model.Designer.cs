@@ -7,10 +7,10 @@ namespace WykqModel {
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_admin")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_admin")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_admin : global::System.Data.Objects.DataClasses.EntityObject {
+    public class Wy_admin : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         /// <summary>
         /// Create a new Wy_admin object.
         /// </summary>
@@ -25,7 +25,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID {
             get {
@@ -34,7 +34,7 @@ namespace WykqModel {
             set {
                 if (_ID != value) {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -43,7 +43,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Yhm {
             get {
@@ -51,7 +51,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Yhm");
-                _Yhm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Yhm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Yhm");
             }
         }
@@ -60,7 +60,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String mm {
             get {
@@ -68,7 +68,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("mm");
-                _mm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _mm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("mm");
             }
         }
@@ -77,7 +77,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Xm {
             get {
@@ -85,7 +85,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Xm");
-                _Xm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Xm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Xm");
             }
         }
@@ -94,7 +94,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> Bmid {
             get {
@@ -102,7 +102,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Bmid");
-                _Bmid = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Bmid = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Bmid");
             }
         }
@@ -111,7 +111,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Email {
             get {
@@ -119,7 +119,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Email");
-                _Email = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Email = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Email");
             }
         }
@@ -129,10 +129,10 @@ namespace WykqModel {
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_bm")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_bm")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_bm : global::System.Data.Objects.DataClasses.EntityObject {
+    public class Wy_bm : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         /// <summary>
         /// Create a new Wy_bm object.
         /// </summary>
@@ -146,7 +146,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID {
             get {
@@ -155,7 +155,7 @@ namespace WykqModel {
             set {
                 if (_ID != value) {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -164,7 +164,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String bm {
             get {
@@ -172,7 +172,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("bm");
-                _bm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _bm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("bm");
             }
         }
@@ -182,10 +182,10 @@ namespace WykqModel {
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_kqsj")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_kqsj")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_kqsj : global::System.Data.Objects.DataClasses.EntityObject {
+    public class Wy_kqsj : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         /// <summary>
         /// Create a new Wy_kqsj object.
         /// </summary>
@@ -199,7 +199,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID {
             get {
@@ -208,7 +208,7 @@ namespace WykqModel {
             set {
                 if (_ID != value) {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -217,7 +217,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Swsb1 {
             get {
@@ -225,7 +225,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Swsb1");
-                _Swsb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Swsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Swsb1");
             }
         }
@@ -234,7 +234,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Swsb2 {
             get {
@@ -242,7 +242,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Swsb2");
-                _Swsb2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Swsb2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Swsb2");
             }
         }
@@ -251,7 +251,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Swxb1 {
             get {
@@ -259,7 +259,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Swxb1");
-                _Swxb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Swxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Swxb1");
             }
         }
@@ -268,7 +268,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Swxb2 {
             get {
@@ -276,7 +276,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Swxb2");
-                _Swxb2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Swxb2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Swxb2");
             }
         }
@@ -285,7 +285,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Xwsb1 {
             get {
@@ -293,7 +293,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Xwsb1");
-                _Xwsb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Xwsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Xwsb1");
             }
         }
@@ -302,7 +302,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Xwsb2 {
             get {
@@ -310,7 +310,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Xwsb2");
-                _Xwsb2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Xwsb2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Xwsb2");
             }
         }
@@ -319,7 +319,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Xwxb1 {
             get {
@@ -327,7 +327,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Xwxb1");
-                _Xwxb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Xwxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Xwxb1");
             }
         }
@@ -336,7 +336,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> Xwxb2 {
             get {
@@ -344,7 +344,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("Xwxb2");
-                _Xwxb2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Xwxb2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Xwxb2");
             }
         }
@@ -354,10 +354,10 @@ namespace WykqModel {
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_rjzc")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_rjzc")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_rjzc : global::System.Data.Objects.DataClasses.EntityObject {
+    public class Wy_rjzc : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject {
         /// <summary>
         /// Create a new Wy_rjzc object.
         /// </summary>
@@ -371,7 +371,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID {
             get {
@@ -380,7 +380,7 @@ namespace WykqModel {
             set {
                 if (_ID != value) {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -389,7 +389,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String jqm {
             get {
@@ -397,7 +397,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("jqm");
-                _jqm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _jqm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("jqm");
             }
         }
@@ -406,7 +406,7 @@ namespace WykqModel {
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String zcm {
             get {
@@ -414,7 +414,7 @@ namespace WykqModel {
             }
             set {
                 ReportPropertyChanging("zcm");
-                _zcm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _zcm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("zcm");
             }
         }

@@ -4,10 +4,10 @@ namespace WykqModel
 {
     #region 实体
     
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_user")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_user")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_user : global::System.Data.Objects.DataClasses.EntityObject
+    public class Wy_user : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region 工厂
         
@@ -25,7 +25,7 @@ namespace WykqModel
         #endregion
         #region 基元属性
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -40,14 +40,14 @@ namespace WykqModel
                 if (this.id != value)
                 {
                     this.ReportPropertyChanging("ID");
-                    this.id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this.id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("ID");
                 }
             }
         }
         private int id;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Yhm
         {
@@ -60,13 +60,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Yhm");
-                this.yhm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.yhm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Yhm");
             }
         }
         private string yhm;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string jym
         {
@@ -79,13 +79,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("jym");
-                this.jym1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.jym1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("jym");
             }
         }
         private string jym1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Xm
         {
@@ -98,13 +98,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Xm");
-                this.xm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.xm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Xm");
             }
         }
         private string xm;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> Bmid
         {
@@ -117,13 +117,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Bmid");
-                this.bmid = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.bmid = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Bmid");
             }
         }
         private Nullable<int> bmid;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Email
         {
@@ -136,13 +136,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Email");
-                this.email = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.email = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Email");
             }
         }
         private string email;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> Dlcs
         {
@@ -155,13 +155,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Dlcs");
-                this.dlcs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.dlcs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Dlcs");
             }
         }
         private Nullable<int> dlcs;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Mac
         {
@@ -174,13 +174,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Mac");
-                this.mac = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.mac = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("Mac");
             }
         }
         private string mac;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<bool> Issh
         {
@@ -193,7 +193,7 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("Issh");
-                this.issh = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.issh = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Issh");
             }
         }

@@ -4,10 +4,10 @@ namespace WykqModel
 {
     #region 实体
     
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_ygkq")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="WykqModel", Name="Wy_ygkq")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class Wy_ygkq : global::System.Data.Objects.DataClasses.EntityObject
+    public class Wy_ygkq : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region 工厂
         
@@ -25,7 +25,7 @@ namespace WykqModel
         #endregion
         #region 基元属性
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public long ID
         {
@@ -40,14 +40,14 @@ namespace WykqModel
                 if (this.id != value)
                 {
                     this.ReportPropertyChanging("ID");
-                    this.id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this.id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("ID");
                 }
             }
         }
         private long id;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> yhid
         {
@@ -60,13 +60,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("yhid");
-                this.yhid1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.yhid1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("yhid");
             }
         }
         private Nullable<int> yhid1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> swsb
         {
@@ -79,13 +79,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("swsb");
-                this.swsb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.swsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("swsb");
             }
         }
         private Nullable<global::System.DateTime> swsb1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> swxb
         {
@@ -98,13 +98,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("swxb");
-                this.swxb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.swxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("swxb");
             }
         }
         private Nullable<global::System.DateTime> swxb1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> xwsb
         {
@@ -117,13 +117,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("xwsb");
-                this.xwsb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.xwsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("xwsb");
             }
         }
         private Nullable<global::System.DateTime> xwsb1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> xwxb
         {
@@ -136,13 +136,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("xwxb");
-                this.xwxb1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.xwxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("xwxb");
             }
         }
         private Nullable<global::System.DateTime> xwxb1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string xm
         {
@@ -155,13 +155,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("xm");
-                this.xm1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.xm1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("xm");
             }
         }
         private string xm1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string bm
         {
@@ -174,13 +174,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("bm");
-                this.bm1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.bm1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("bm");
             }
         }
         private string bm1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> khn
         {
@@ -193,13 +193,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("khn");
-                this.khn1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.khn1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("khn");
             }
         }
         private Nullable<int> khn1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> khy
         {
@@ -212,13 +212,13 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("khy");
-                this.khy1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this.khy1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("khy");
             }
         }
         private Nullable<int> khy1;
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string khxqj
         {
@@ -231,7 +231,7 @@ namespace WykqModel
             set
             {
                 this.ReportPropertyChanging("khxqj");
-                this.khxqj1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this.khxqj1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("khxqj");
             }
         }
