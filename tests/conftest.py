@@ -14,7 +14,8 @@ import urllib.request
 import pytest
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
-SRV, CLI = "wykq_srv", "wykq_cli"
+NS = os.environ.get("WYKQ_TEST_NS", "wykq")
+SRV, CLI = NS + "_srv", NS + "_cli"
 SRV_IP, CLI_IP, CLI_MAC = "10.77.0.1", "10.77.0.2", "02:77:00:00:00:02"
 PORT = 8080
 SQLPORT = re.search(r"Data Source=127.0.0.1,(\d+)", open(os.path.join(ROOT, "site/Web.config")).read()).group(1)
@@ -59,17 +60,23 @@ class Page:
         m = re.search(r'<input[^>]*id="%s"[^>]*>' % id, self.body)
         return html.unescape(re.search(r'value="([^"]*)"', m.group(0)).group(1)) if m else None
 
+    def select(self, name):
+        return re.search(r'<select name="%s".*?</select>' % re.escape(name), self.body, re.S).group(0)
+
     def options(self, name):
-        select = re.search(r'<select name="%s".*?</select>' % name, self.body, re.S).group(0)
-        return [html.unescape(t).strip() for t in re.findall(r"<option[^>]*>(.*?)</option>", select, re.S)]
+        """Texts of a drop-down list's items."""
+        return [html.unescape(t).strip() for t in re.findall(r"<option[^>]*>(.*?)</option>", self.select(name), re.S)]
+
+    def option_values(self, name):
+        return [html.unescape(v) for v in re.findall(r'<option[^>]*value="([^"]*)"', self.select(name))]
 
     def fields(self):
         """The values the browser would post: inputs, checked boxes and selected options."""
         values = {}
         for tag in re.findall(r"<input[^>]*>", self.body):
             a = dict(re.findall(r'(\w+)="([^"]*)"', tag))
-            if "name" in a and a.get("type", "text") not in ("submit", "checkbox") or "checked" in a:
-                values[a["name"]] = html.unescape(a.get("value", "on"))
+            if "name" in a and (a.get("type", "text") not in ("submit", "checkbox") or "checked" in a):
+                values[a["name"]] = html.unescape(a.get("value", "on" if "checked" in a else ""))
         for name, inner in re.findall(r'<select name="([^"]+)".*?>(.*?)</select>', self.body, re.S):
             opts = re.findall(r'<option([^>]*)value="([^"]*)"', inner)
             chosen = [v for attrs, v in opts if "selected" in attrs] or [v for _, v in opts[:1]]
@@ -144,9 +151,9 @@ def site():
         subprocess.run(["ip", "netns", "del", ns], capture_output=True)
         sh("ip", "netns", "add", ns)
         sh("ip", "link", "set", "lo", "up", ns=ns)
-    sh("ip", "link", "add", "wykq0", "netns", SRV, "type", "veth", "peer", "name", "wykq1", "netns", CLI)
-    sh("ip", "link", "set", "wykq1", "address", CLI_MAC, ns=CLI)
-    for ns, dev, ip in ((SRV, "wykq0", SRV_IP), (CLI, "wykq1", CLI_IP)):
+    sh("ip", "link", "add", "veth0", "netns", SRV, "type", "veth", "peer", "name", "veth1", "netns", CLI)
+    sh("ip", "link", "set", "veth1", "address", CLI_MAC, ns=CLI)
+    for ns, dev, ip in ((SRV, "veth0", SRV_IP), (CLI, "veth1", CLI_IP)):
         sh("ip", "addr", "add", ip + "/24", "dev", dev, ns=ns)
         sh("ip", "link", "set", dev, "up", ns=ns)
     with tempfile.TemporaryDirectory() as tmp:
@@ -162,6 +169,7 @@ def site():
 
 @pytest.fixture
 def admin(site):
+    """A browser signed in as the default administrator."""
     b = Browser()
-    assert "欢迎" in b.sign_in().body or True
+    b.sign_in()
     return b

@@ -147,7 +147,9 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             // Binding the whole entity set loads every department each time. Paging is then done
             // by the GridView.
             var ddlproduct = db.Wy_bm;
-            GridView1.DataSource = ddlproduct;
+            // Mono's GridView pages only an ICollection and does not read an ObjectQuery through its
+            // IListSource, so the rows are listed here (also in BinYgxx).
+            GridView1.DataSource = ddlproduct.ToList();
             GridView1.DataBind();
         }
         catch { }
@@ -172,7 +174,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                                  bm = b.bm,
                                  Issh = a.Issh
                              };
-            gv_yggl.DataSource = ddlproduct;
+            gv_yggl.DataSource = ddlproduct.ToList();
             gv_yggl.DataBind();
         }
         catch { }
