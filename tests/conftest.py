@@ -116,7 +116,7 @@ class Browser:
             else:
                 values[name] = value
         if button:
-            values[button] = re.search(r'name="%s" value="([^"]*)"' % button, page.body).group(1)
+            values[button] = re.search(r'name="%s" value="([^"]*)"' % re.escape(button), page.body).group(1)
         action = html.unescape(re.search(r'<form[^>]*action="([^"]*)"', page.body).group(1))
         return self.open(urllib.parse.urljoin(page.path, action), urllib.parse.urlencode(values).encode())
 

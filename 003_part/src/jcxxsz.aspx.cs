@@ -343,11 +343,11 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                 db.Wy_user.DeleteObject(wy_user_one);
                 db.SaveChanges();
                 ts.Complete();
-                // The list is rebound inside the scope after the commit is marked, so the deleted
-                // staff member drops out of view at once.
-                BinYgxx();
                 Lbl_bm_ts.Text = "删除员工完成！";
             }
+            // The list is rebound once the scope has ended (a completed scope refuses new work), so
+            // the deleted staff member drops out of view at once.
+            BinYgxx();
         }
         catch
         {
