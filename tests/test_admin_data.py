@@ -17,35 +17,41 @@ def rows(page, grid):
 
 
 def test_departments_add_rename_delete_and_refresh(site, admin):
-    site.sql("INSERT INTO Wy_bm (bm) VALUES ('部门甲'), ('部门乙')")
-    bid, n = next((r[0], n) for n, r in enumerate(site.sql("SELECT ID, bm FROM Wy_bm ORDER BY ID")) if r[1] == "部门乙")
-    bm = lambda: site.sql("SELECT bm FROM Wy_bm WHERE ID = @id", id=bid)
+    # The shipped first department is the first row, and its add box is the one way to add more.
     page = admin.get(JC)
-    if n >= 10:
-        page = admin.post(page, target="GridView1", argument="Page$%d" % (n // 10 + 1))
-    i = n % 10
-    row = "GridView1$ctl%02d$" % (i + 2)
-    for name, msg in (("  ", "更改失败:部门名称不能为空"), ("部门甲", "该货物品牌已存在！"), ("部门新", "部门新添加完成！")):
+    assert [r[0] for r in rows(page, "GridView1")] == ["办公室"]
+    row = "GridView1$ctl02$"
+    for name, msg in (("  ", "更改失败:部门名称不能为空"), ("办公室", "该货物品牌已存在！"),
+                      ("研发部", "研发部添加完成！"), ("部门乙", "部门乙添加完成！")):
         assert admin.post(page, **{row + "txt_cx": name, row + "btn_tj": "添加部门"}).text("Lbl_bm_ts") == msg
-    assert site.sql("SELECT COUNT(*) FROM Wy_bm WHERE bm IN ('部门新', '部门甲')") == [["2"]]
+    page = admin.post(page, "Btn_sxzt")
+    assert page.text("Lbl_bm_ts") == "刷新完成！"
+    assert [r[0] for r in rows(page, "GridView1")] == ["办公室", "研发部", "部门乙"]
 
-    edit = admin.post(page, target="GridView1", argument="Edit$%d" % i)
+    row = "GridView1$ctl04$"
+    bid = site.sql("SELECT ID FROM Wy_bm WHERE bm = '部门乙'")[0][0]
+    bm = lambda: site.sql("SELECT bm FROM Wy_bm WHERE ID = @id", id=bid)
+    edit = admin.post(page, target="GridView1", argument="Edit$2")
     assert edit.fields()[row + "ctl00"] == "部门乙"
     update = re.search(r"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)\">更新", edit.body).group(1)
-    for name, msg in (("", "更改失败:部门名称不能为空"), ("部门甲", "该货物品牌已存在！")):
+    for name, msg in (("", "更改失败:部门名称不能为空"), ("研发部", "该货物品牌已存在！")):
         assert admin.post(edit, target=update, **{row + "ctl00": name}).text("Lbl_bm_ts") == msg
     assert bm() == [["部门乙"]]
     assert admin.post(edit, target=update, **{row + "ctl00": "部门丙"}).text("Lbl_bm_ts") == "更改完成！"
     assert bm() == [["部门丙"]]
-
-    gone = admin.post(page, target="GridView1", argument="Delete$%d" % i)
+    gone = admin.post(page, target="GridView1", argument="Delete$2")
     assert gone.text("Lbl_bm_ts") == "删除完成！" and bm() == []
-    site.sql("INSERT INTO Wy_user (Xm, Bmid, Issh) SELECT '刷新员', ID, 0 FROM Wy_bm WHERE bm = '部门甲'")
-    assert "刷新员" not in [r[1] for r in rows(gone, "gv_yggl")]
+
+    # Both departments in both tabs of Default.aspx; another computer registers into 研发部.
+    emp = Browser(CLI, SRV_IP)
+    home = emp.get("/Default.aspx")
+    assert home.options("ddp_khbm") == home.options("ddp_kh_bm") == ["办公室", "研发部"]
+    reg = emp.post(home, "btn_tjsq", tbx_xm="研发员", ddp_khbm=home.option_values("ddp_khbm")[1])
+    assert reg.text("Lbl_ts").startswith("添加数据成功")
+    assert "研发员" not in [r[1] for r in rows(gone, "gv_yggl")]
     fresh = admin.post(gone, "Btn_sxzt")
-    assert fresh.text("Lbl_bm_ts") == "刷新完成！" and "刷新员" in [r[1] for r in rows(fresh, "gv_yggl")]
-    names = [r[0] for r in site.sql("SELECT bm FROM Wy_bm ORDER BY ID")]
-    assert [r[0] for r in rows(fresh, "GridView1")] == names[n - i:n - i + 10]
+    assert ["研发员", "研发部"] in [r[1:3] for r in rows(fresh, "gv_yggl")]
+    assert [r[0] for r in rows(fresh, "GridView1")] == ["办公室", "研发部"]
 
 
 def test_department_paging(site, admin):

@@ -16,5 +16,7 @@ INSERT INTO Wy_admin (Yhm, mm, Xm, Email) VALUES ('admin', 'gmiX0CF9jYwfLqle8ErV
 INSERT INTO Wy_kqsj (Swsb1, Swsb2, Swxb1, Swxb2, Xwsb1, Xwsb2, Xwxb1, Xwxb2) VALUES
  ('1900-01-01 07:00:00', '1900-01-01 09:00:00', '1900-01-01 11:30:00', '1900-01-01 11:59:00',
   '1900-01-01 13:00:00', '1900-01-01 14:00:00', '1900-01-01 17:00:00', '1900-01-01 19:00:00');
+-- The first department, so the departments grid shows a row with its add box.
+INSERT INTO Wy_bm (bm) VALUES ('办公室');
 -- Registration: no valid registration code, so the licence check counts unregistered use.
 INSERT INTO Wy_rjzc (jqm, zcm) VALUES ('未注册', '未注册');
