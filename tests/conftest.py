@@ -17,6 +17,7 @@ ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 NS = os.environ.get("WYKQ_TEST_NS", "wykq")
 SRV, CLI = NS + "_srv", NS + "_cli"
 SRV_IP, CLI_IP, CLI_MAC = "10.77.0.1", "10.77.0.2", "02:77:00:00:00:02"
+SRV_EXT, CLI_EXT = "198.51.100.1", "198.51.100.2"  # the second computer again, from outside the private ranges
 PORT = 8080
 SQLPORT = re.search(r"Data Source=127.0.0.1,(\d+)", open(os.path.join(ROOT, "site/Web.config")).read()).group(1)
 libc = ctypes.CDLL(None, use_errno=True)
@@ -153,7 +154,7 @@ def site():
         sh("ip", "link", "set", "lo", "up", ns=ns)
     sh("ip", "link", "add", "veth0", "netns", SRV, "type", "veth", "peer", "name", "veth1", "netns", CLI)
     sh("ip", "link", "set", "veth1", "address", CLI_MAC, ns=CLI)
-    for ns, dev, ip in ((SRV, "veth0", SRV_IP), (CLI, "veth1", CLI_IP)):
+    for ns, dev, ip in ((SRV, "veth0", SRV_IP), (CLI, "veth1", CLI_IP), (SRV, "veth0", SRV_EXT), (CLI, "veth1", CLI_EXT)):
         sh("ip", "addr", "add", ip + "/24", "dev", dev, ns=ns)
         sh("ip", "link", "set", dev, "up", ns=ns)
     with tempfile.TemporaryDirectory() as tmp:

@@ -1,7 +1,31 @@
 """Issue "The two library parts": UserDataPager (PagerExample.aspx) and layeriujq (LayerExample.aspx)."""
+import json
+import os
 import re
+import subprocess
 
-from conftest import Browser
+from conftest import ROOT, Browser
+
+TIPS_PAGE = """<%@ Page Language="C#" AutoEventWireup="true" %>
+<script runat="server">
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Request.QueryString["bt"] == null) layeriujq.wmmt("0.8", "1", "500", this);
+        else layeriujq.wmmt("0.8", "1", "500", "btn: ['OK']", this);
+    }
+</script>
+<form id="form1" runat="server"></form>"""
+
+# Runs a page's script with layer and jQuery stood in for, hovers over the icon, leaves it, and
+# prints the tooltip opened, the close delay and the tooltip closed.
+TIPS_RUN = """const vm = require('vm'), seen = [], on = {};
+const ctx = vm.createContext({
+    layer: { ready: f => f(), tips: (text, el, opts) => (seen.push([text, opts]), 7), close: i => seen.push(i) },
+    $: () => ({ hover: f => on.hover = f, mouseleave: f => on.leave = f, attr: name => name }),
+    setTimeout: (code, ms) => (seen.push(ms), vm.runInContext(code, ctx)) });
+vm.runInContext(require('fs').readFileSync(0, 'utf8'), ctx);
+on.hover.call({}); on.leave();
+console.log(JSON.stringify(seen));"""
 
 
 def test_pager_moves_through_the_departments(site):
@@ -20,7 +44,9 @@ def test_pager_moves_through_the_departments(site):
 
     page = shows(b.get("/PagerExample.aspx"), 1)
     page = shows(b.post(page, target="Pager$lbtnBackwards"), 2)
-    page = shows(b.post(page, target="Pager$lbtnForward"), 1)
+    shows(Browser().get("/PagerExample.aspx"), 1)  # another visitor's pager moves on its own
+    page = shows(b.post(page, target="Pager$lbtnBackwards"), 3)
+    page = shows(b.post(page, target="Pager$lbtnForward"), 2)
     page = shows(b.post(page, target="Pager$lbtnLast"), last)
     shows(b.post(page, target="Pager$lbtnFirst"), 1)
 
@@ -33,3 +59,17 @@ def test_layer_example_registers_only_the_first_script(site):
     assert re.search(r"layer\.msg\('欢迎使用 (\\u0027|\\')考勤\1 系统', \{\s*time: 3000,\s*offset: '100px'", scripts[0])
     for src in ("/node_modules/jquery/dist/jquery.min.js", "/node_modules/layer-src/dist/layer.js"):
         assert '<script src="%s"></script>' % src in body and b.get(src).status == 200
+
+
+def test_layer_tooltips_open_and_close(site):
+    path = os.path.join(ROOT, "site", "LayerTips.aspx")
+    with open(path, "w") as f:
+        f.write(TIPS_PAGE)
+    try:
+        for query in ("", "?bt=1"):  # both overloads of wmmt
+            script, = re.findall(r"<script type='text/javascript'>(.*?)</script>", Browser().get("/LayerTips.aspx" + query).body, re.S)
+            run = subprocess.run(["node", "-e", TIPS_RUN], input=script, capture_output=True, text=True)
+            assert run.returncode == 0, run.stderr
+            assert json.loads(run.stdout) == [["btitle", {"tips": [1, "rgba(0,0,0,0.8)"], "time": 0}], 500, 7]
+    finally:
+        os.remove(path)

@@ -9,15 +9,15 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
 /// <summary>
-/// Shows a query's rows page by page in a GridView or DataList. pds is static, so the page index
-/// the click handlers read is kept across postbacks and shared by every instance. lbtnForward moves
-/// to the previous page and lbtnBackwards to the next.
+/// Shows a query's rows page by page in a GridView or DataList. Each instance has its own pds; the
+/// page shown is kept in ViewState, and a postback refills pds at that page before the click
+/// handlers read it. lbtnForward moves to the previous page and lbtnBackwards to the next.
 /// </summary>
 public class UserDataPager : System.Web.UI.UserControl
 {
 
     //创建SqlConnection和PagedDataSource对象
-    static private PagedDataSource pds = new PagedDataSource();
+    private PagedDataSource pds = new PagedDataSource();
     private SqlConnection con;
 
     protected Label lbldatanum;
@@ -81,63 +81,71 @@ public class UserDataPager : System.Web.UI.UserControl
         pds.AllowPaging = true; //启用分页
         pds.PageSize = _PageNum; //每页显示的数据行数
         pds.CurrentPageIndex = Current;//设置当前所在页
+        ViewState["CurrentPageIndex"] = Current;//记住本实例的当前页，回发时据此重建
         con.Open();
-
-
-
-        // The full result set is read on every call, and paging is done in memory over its
-        // DefaultView.
-        SqlDataAdapter sda = new SqlDataAdapter(_DataSQL, con);
-        DataSet ds = new DataSet();
-        sda.Fill(ds);
-        pds.DataSource = ds.Tables[0].DefaultView;
-
-        // For example, 12 rows at 5 per page give 3 pages.
-        lblcount.Text = pds.PageCount.ToString();   //总页数
-        lblCurrentPage.Text = (pds.CurrentPageIndex + 1).ToString(); //当前页数
-        lblnum.Text = _PageNum.ToString();//每页记录数
-
-        lbldatanum.Text = ds.Tables[0].Rows.Count.ToString();
-
-        //判断按钮是否可用
-        if (pds.PageCount > 1)
+        try
         {
-            // Only the next and last links are set here; the click handlers set the first and
-            // previous links.
-            lbtnBackwards.Enabled = true;
-            lbtnLast.Enabled = true;
-        }
-        else
-        {
-            lbtnBackwards.Enabled = false;
-            lbtnLast.Enabled = false;
-        }
+            // The full result set is read on every call, and paging is done in memory over its
+            // DefaultView.
+            SqlDataAdapter sda = new SqlDataAdapter(_DataSQL, con);
+            DataSet ds = new DataSet();
+            sda.Fill(ds);
+            pds.DataSource = ds.Tables[0].DefaultView;
 
-        //绑定控件
-        if (ControlType == "GridView")
-        {
-            ((GridView)_OperateID).DataSource = pds;//绑定数据源对象
-            ((GridView)_OperateID).DataBind();//数据绑定
-        }
-        else if (ControlType == "DataList")
-        {
-            ((DataList)_OperateID).DataSource = pds;//绑定数据源对象
-            ((DataList)_OperateID).DataBind();//数据绑定
-        }
+            // For example, 12 rows at 5 per page give 3 pages.
+            lblcount.Text = pds.PageCount.ToString();   //总页数
+            lblCurrentPage.Text = (pds.CurrentPageIndex + 1).ToString(); //当前页数
+            lblnum.Text = _PageNum.ToString();//每页记录数
 
-        //释放资源
-        con.Close();
+            lbldatanum.Text = ds.Tables[0].Rows.Count.ToString();
+
+            //判断按钮是否可用
+            if (pds.PageCount > 1)
+            {
+                // Only the next and last links are set here; the click handlers set the first and
+                // previous links.
+                lbtnBackwards.Enabled = true;
+                lbtnLast.Enabled = true;
+            }
+            else
+            {
+                lbtnBackwards.Enabled = false;
+                lbtnLast.Enabled = false;
+            }
+
+            //绑定控件
+            if (ControlType == "GridView")
+            {
+                ((GridView)_OperateID).DataSource = pds;//绑定数据源对象
+                ((GridView)_OperateID).DataBind();//数据绑定
+            }
+            else if (ControlType == "DataList")
+            {
+                ((DataList)_OperateID).DataSource = pds;//绑定数据源对象
+                ((DataList)_OperateID).DataBind();//数据绑定
+            }
+        }
+        finally
+        {
+            //释放资源
+            con.Close();
+        }
 
     }
     #endregion
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        // Postbacks skip this, and the click handlers rebind the page they move to.
+        // A postback first shows this instance's page again, and the click handlers then rebind
+        // the page they move to.
         if (!Page.IsPostBack)
         {
             //加载第一页数据
             PageView(0);
+        }
+        else
+        {
+            PageView((int)ViewState["CurrentPageIndex"]);
         }
 
     }

@@ -97,16 +97,20 @@ public partial class _Default : System.Web.UI.Page
                 ddp_kh_bm.DataBind();
             }
             catch
-            { }
+            {
+                Lbl_ts.Text = Lbl_kq_ts.Text = "系统内部错误，请联系管理员";
+                btn_kq.Enabled = btn_tjsq.Enabled = false;
+            }
         }
     }
 
     private bool IsInternalAddress()
     {
         string ip = Request.ServerVariables["REMOTE_ADDR"];
-        Regex rex = new Regex(@"^((25[0-5]|2[0-4]\d|((1\d{2})|([1-9]?\d)))\.)(25[0-5]|2[0-4]\d|((1\d{2})|([1-9]?\d)))$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-        Regex rex2 = new Regex(@"[^::1]", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-        if ((!rex.IsMatch(ip)) && (!rex2.IsMatch(ip.Substring(0, 4))))
+        //内网IPv4（10.x、172.16-31.x、192.168.x、127.x）或IPv6本机地址::1
+        Regex rex = new Regex(@"^(10|127|192\.168|172\.(1[6-9]|2\d|3[01]))\.", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        Regex rex2 = new Regex(@"^::1$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        if ((!rex.IsMatch(ip)) && (!rex2.IsMatch(ip)))
             return false;
         return true;
     }
@@ -168,7 +172,8 @@ public partial class _Default : System.Web.UI.Page
                 return;
             }
             int id = u_ry.First().ID;//当前用户ID
-            IQueryable<Wy_ygkq> UY_KQSJ = entities.Wy_ygkq.Where(g => g.yhid == id && (g.swsb == null || g.swxb == null || g.xwsb == null || g.xwxb == null));
+            DateTime today = t.Date;//只补当天的记录
+            IQueryable<Wy_ygkq> UY_KQSJ = entities.Wy_ygkq.Where(g => g.yhid == id && (g.swsb >= today || g.swxb >= today || g.xwsb >= today || g.xwxb >= today) && (g.swsb == null || g.swxb == null || g.xwsb == null || g.xwxb == null));
             //记录当前的星期
             string xqj = "";
             switch (t.DayOfWeek)
@@ -182,7 +187,7 @@ public partial class _Default : System.Web.UI.Page
                 case DayOfWeek.Sunday: xqj = "星期日"; break;
 
             }
-            //如果没有未填满的考勤记录
+            //如果当天没有未填满的考勤记录
             if (UY_KQSJ.Count() == 0)
             {
                 using (TransactionScope ts = new TransactionScope())
@@ -339,6 +344,10 @@ public partial class _Default : System.Web.UI.Page
             Int64 macinfo = new Int64();
             Int32 len = 6;
             int res = SendARP(ldest, 0, ref macinfo, ref len);
+            if (res != 0)
+            {
+                return string.Empty;
+            }
             string mac_src = macinfo.ToString("X");
             while (mac_src.Length < 12)
             {

@@ -88,7 +88,7 @@ public class hqremetomac : System.Web.UI.Page
 
         catch (Exception ex)
         {
-            Response.Write(ex.Message);
+            Response.Write("fail:" + ex.Message);
         }
 
     }

@@ -27,9 +27,9 @@ public class layeriujq
     public static void Msg(string message, string tb, string sj, System.Web.UI.Page page)
     {
         // tb and sj are raw script. tb is the display time in milliseconds, for example 2000. sj
-        // is an offset expression, for example "'100px'". The trailing hide removes the secondary
-        // close icon from the message box.
-        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.msg('" + JsStr(message) + "', {" + '\n' + "time: " + tb + "," + '\n' + "offset: " + sj + '\n' + "})" + '\n' + "});$('.layui-layer-close2').hide()" + '\n' + "</script>";
+        // is an offset expression, for example "'100px'". The hide after layer.msg removes the
+        // secondary close icon from the message box once it exists.
+        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.msg('" + JsStr(message) + "', {" + '\n' + "time: " + tb + "," + '\n' + "offset: " + sj + '\n' + "});$('.layui-layer-close2').hide()" + '\n' + "});" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
@@ -42,7 +42,7 @@ public class layeriujq
         // ysl is the alpha of the tooltip colour, so "0.8" yields rgba(0,0,0,0.8). gd is the close
         // delay in milliseconds after the mouse leaves. kd is the tip direction passed through
         // Number().
-        string text = "<script type='text/javascript'>var indexs;layer.ready(function(){" + '\n' + "var opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + ysl + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
+        string text = "<script type='text/javascript'>var indexs,opention,offconten,Opa;layer.ready(function(){" + '\n' + "opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + ysl + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
@@ -52,7 +52,7 @@ public class layeriujq
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void wmmt(string message, string kd, string gd, string bt, System.Web.UI.Page page)
     {
-        string text = "<script type='text/javascript'>var indexs;layer.ready(function(){" + '\n' + "var str1 = {" + bt + "};" + '\n' + "var opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + message + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
+        string text = "<script type='text/javascript'>var indexs,opention,offconten,Opa;layer.ready(function(){" + '\n' + "var str1 = {" + bt + "};" + '\n' + "opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + message + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
@@ -180,7 +180,7 @@ public class layeriujq
         string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.iframe({type: 2,title:false,resize: false" + '\n';
         // Hides the title bar and the close buttons that follow the first close icon, leaving
         // shadeClose (a click on the mask) as the way to dismiss the window.
-        text = text + ",shade: 0.3,shadeClose:true,area: " + gd + '\n' + ",content: '" + JsStr(message) + "'});});" + '\n' + "$('.layui-layer-title').hide()" + '\n' + "$('.layui-layer-close1').hide().next().hide()" + '\n' + "</script>";
+        text = text + ",shade: 0.3,shadeClose:true,area: " + gd + '\n' + ",content: '" + JsStr(message) + "'});" + '\n' + "$('.layui-layer-title').hide()" + '\n' + "$('.layui-layer-close1').hide().next().hide()});" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);

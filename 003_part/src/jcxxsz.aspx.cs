@@ -107,8 +107,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             int id = int.Parse(GridView1.DataKeys[e.RowIndex].Value.ToString());
             Wy_bm wy_bm_one = db.Wy_bm.Where(n => n.ID == id).First();
             // SaveChanges runs inside the scope, and leaving it without Complete() rolls the
-            // delete back. The grid is not rebound here, so the deleted row stays shown until a
-            // refresh.
+            // delete back. The grid is rebound once the scope has ended, so the row drops out.
             using (TransactionScope ts = new TransactionScope())
             {
                 db.DeleteObject(wy_bm_one);
@@ -116,6 +115,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                 ts.Complete();
                 Lbl_bm_ts.Text = "删除完成！";
             }
+            BindData();
         }
         catch (Exception ex)
         {
@@ -216,9 +216,10 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                         db.SaveChanges();
                         ts.Complete();
                         Lbl_bm_ts.Text = "更改完成！";
-                        // EditIndex is reset, but the grid is not rebound here.
+                        // EditIndex is reset, and the grid is rebound once the scope has ended.
                         GridView1.EditIndex = -1;
                     }
+                    BindData();
                 }
                 else
                 {
@@ -281,6 +282,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                     ts.Complete();
                     Lbl_bm_ts.Text = xh + "添加完成！";
                 }
+                BindData();
             }
             else
             {
