@@ -31,7 +31,7 @@ wait_for() { # what, seconds, command...
 start() {
     mkdir -p "$RUN/tmp" "$(dirname "$DATA")"
     setsid dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" --port "$SQLPORT" --data "$DATA" \
-        --schema "$ROOT/002_WykqModel/src/WykqModel/Wykq.sql" > "$RUN/sqlserver.log" 2>&1 &
+        --schema "$ROOT/WykqModel/Wykq.sql" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
     wait_for "SQL Server stand-in" 30 grep -q listening "$RUN/sqlserver.log"
     setsid fastcgi-mono-server4 /applications=/:"$ROOT/site/" /socket=tcp:127.0.0.1:"$FCGI" \
