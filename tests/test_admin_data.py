@@ -1,4 +1,4 @@
-"""Issue "Admin data pages": departments, clock windows, staff (jcxxsz.aspx) and statistics (tjkq.aspx)."""
+"""Admin data pages: departments, clock windows, staff (jcxxsz.aspx) and statistics (tjkq.aspx)."""
 import datetime
 import html
 import re

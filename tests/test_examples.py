@@ -1,4 +1,4 @@
-"""Issue "The two library parts": UserDataPager (PagerExample.aspx) and layeriujq (LayerExample.aspx)."""
+"""The two library parts: UserDataPager (PagerExample.aspx) and layeriujq (LayerExample.aspx)."""
 import json
 import os
 import re

@@ -1,4 +1,4 @@
-"""Build issue: the pages answer through the real host; admin pages send visitors to sign in."""
+"""The build: the pages answer through the real host; admin pages send visitors to sign in."""
 from conftest import Browser
 
 
