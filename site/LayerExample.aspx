@@ -1,10 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="true" %>
-<%-- Example: layeriujq registers a layer message on the page; only its first call in a request emits a script. --%>
+<%-- Example: LayerScript registers a layer message on the page; only its first call in a request emits a script. --%>
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
-        layeriujq.Msg("欢迎使用 '考勤' 系统", "3000", "'100px'", this);
-        layeriujq.Tips("这条提示不会出现", "form1", this);
+        LayerScript.Msg("欢迎使用 '考勤' 系统", "3000", "'100px'", this);
+        LayerScript.Tips("这条提示不会出现", "form1", this);
     }
 </script>
 <!DOCTYPE html>

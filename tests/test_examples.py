@@ -1,4 +1,4 @@
-"""The two library parts: UserDataPager (PagerExample.aspx) and layeriujq (LayerExample.aspx)."""
+"""The two library parts: UserDataPager (PagerExample.aspx) and LayerScript (LayerExample.aspx)."""
 import json
 import os
 import re
@@ -10,8 +10,8 @@ TIPS_PAGE = """<%@ Page Language="C#" AutoEventWireup="true" %>
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.QueryString["bt"] == null) layeriujq.wmmt("0.8", "1", "500", this);
-        else layeriujq.wmmt("0.8", "1", "500", "btn: ['OK']", this);
+        if (Request.QueryString["bt"] == null) LayerScript.wmmt("0.8", "1", "500", this);
+        else LayerScript.wmmt("0.8", "1", "500", "btn: ['OK']", this);
     }
 </script>
 <form id="form1" runat="server"></form>"""

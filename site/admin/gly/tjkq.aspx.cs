@@ -639,6 +639,6 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
 
     protected void Btn_cx_dy_Click(object sender, EventArgs e)
     {
-        layeriujq.print("printArea", this);
+        LayerScript.print("printArea", this);
     }
 }

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Web;
 
 /// <summary>
@@ -6,9 +5,8 @@ using System.Web;
 /// All other parameters are spliced in verbatim as JavaScript source, so callers must pass valid
 /// script fragments.
 /// </summary>
-public class layeriujq
+public class LayerScript
 {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Alert(string bt, string ts, string qyk, string qyg, System.Web.UI.Page page)
     {
         // bt is inserted as the body of an object literal and must define btn and move. qyk goes
@@ -23,7 +21,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Msg(string message, string tb, string sj, System.Web.UI.Page page)
     {
         // tb and sj are raw script. tb is the display time in milliseconds, for example 2000. sj
@@ -36,30 +33,27 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void wmmt(string ysl, string kd, string gd, System.Web.UI.Page page)
     {
         // ysl is the alpha of the tooltip colour, so "0.8" yields rgba(0,0,0,0.8). gd is the close
         // delay in milliseconds after the mouse leaves. kd is the tip direction passed through
         // Number().
-        string text = "<script type='text/javascript'>var indexs,opention,offconten,Opa;layer.ready(function(){" + '\n' + "opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + ysl + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
+        string text = "<script type='text/javascript'>var indexs,tipsSide,closeDelay,Opa;layer.ready(function(){" + '\n' + "tipsSide='" + JsStr(kd) + '\'' + "," + "closeDelay=" + gd + "," + "Opa='rgba(0,0,0," + ysl + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(tipsSide), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(closeDelay));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void wmmt(string message, string kd, string gd, string bt, System.Web.UI.Page page)
+    public static void wmmt(string ysl, string kd, string gd, string bt, System.Web.UI.Page page)
     {
-        string text = "<script type='text/javascript'>var indexs,opention,offconten,Opa;layer.ready(function(){" + '\n' + "var str1 = {" + bt + "};" + '\n' + "opention='" + JsStr(kd) + '\'' + "," + "offconten=" + gd + "," + "Opa='rgba(0,0,0," + message + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(opention), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(offconten));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
+        string text = "<script type='text/javascript'>var indexs,tipsSide,closeDelay,Opa;layer.ready(function(){" + '\n' + "var str1 = {" + bt + "};" + '\n' + "tipsSide='" + JsStr(kd) + '\'' + "," + "closeDelay=" + gd + "," + "Opa='rgba(0,0,0," + ysl + ")';" + '\n' + "});" + '\n' + "$('.icon-question').hover(function () {" + '\n' + "indexs = layer.tips($(this).attr('btitle'), this, { tips: [Number(tipsSide), Opa], time: 0 });});" + '\n' + "$('.icon-question').mouseleave(function () {setTimeout(\"jsopen()\", Number(closeDelay));});" + '\n' + "function jsopen(){ layer.close(indexs);}" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Tips(string message, string kjid, System.Web.UI.Page page)
     {
         string text = "<script type='text/javascript'>layer.tips('" + JsStr(message) + "', '#" + JsStr(kjid) + "', { tips: 1,time: 0}); </script>";
@@ -69,7 +63,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void gjTips(string message, string kjid, string wz, string sj, string ys, System.Web.UI.Page page)
     {
         // wz and sj are quoted and then passed through Number(), so a non-numeric value becomes
@@ -81,7 +74,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ymc(string message, string kd, string gd, string bt, System.Web.UI.Page page)
     {
         // kd is the title fragment and must end with a comma, for example "'Info',". bt must
@@ -93,7 +85,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void iframe(string message, string kd, string gd, string bt, System.Web.UI.Page page)
     {
         // bt is spliced before "title:", so it must be empty or end with a comma. The same applies
@@ -105,7 +96,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void iframe(string urlx, string urld, string kdx, string gdx, string kdd, string gdd, string gdsj, string bt, System.Web.UI.Page page)
     {
         // The first layer closes itself after gdsj milliseconds. Its end callback then opens the
@@ -119,7 +109,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void iframeop(string url, string kd, string gd, string bt, System.Web.UI.Page page)
     {
         // Same layout rules as the other iframe overloads, with bt and kd each ending in a comma.
@@ -131,7 +120,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void tabtc(string kd, string gd, string bt1, string bt2, string nr1, string nr2, System.Web.UI.Page page)
     {
         // kd and gd are concatenated with nothing between them, so together they must form one
@@ -143,7 +131,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void tabtc(string kd, string gd, string bt1, string bt2, string bt3, string nr1, string nr2, string nr3, System.Web.UI.Page page)
     {
         string text = "<script type='text/javascript'>layer.ready(function () {" + '\n' + "layer.tab({area:" + kd + gd + '\n' + ",tab: [ {title: '" + JsStr(bt1) + "',content: '" + JsStr(nr1) + "'}" + '\n' + ",{ title: '" + JsStr(bt2) + "',content: '" + JsStr(nr2) + "'}" + '\n' + ",{ title: '" + JsStr(bt3) + "',content: '" + JsStr(nr3) + "'}]});" + '\n' + "});" + '\n' + "</script>";
@@ -153,7 +140,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void tabtc(string kd, string gd, string bt1, string bt2, string bt3, string bt4, string nr1, string nr2, string nr3, string nr4, System.Web.UI.Page page)
     {
         string text = "<script type='text/javascript'>layer.ready(function () {" + '\n' + "layer.tab({area:" + kd + gd + '\n' + ",tab: [ {title: '" + JsStr(bt1) + "',content: '" + JsStr(nr1) + "'}" + '\n' + ",{ title: '" + JsStr(bt2) + "',content: '" + JsStr(nr2) + "'}" + '\n' + ",{ title: '" + JsStr(bt3) + "',content: '" + JsStr(nr3) + "'}" + '\n' + ",{ title: '" + JsStr(bt4) + "',content: '" + JsStr(nr4) + "'}]});" + '\n' + "});" + '\n' + "</script>";
@@ -163,7 +149,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void tabtc(string kd, string gd, string bt1, string bt2, string bt3, string bt4, string bt5, string nr1, string nr2, string nr3, string nr4, string nr5, System.Web.UI.Page page)
     {
         string text = "<script type='text/javascript'>layer.ready(function () {" + '\n' + "layer.tab({area:" + kd + gd + '\n' + ",tab: [ {title: '" + JsStr(bt1) + "',content: '" + JsStr(nr1) + "'}" + '\n' + ",{ title: '" + JsStr(bt2) + "',content: '" + JsStr(nr2) + "'}" + '\n' + ",{ title: '" + JsStr(bt3) + "',content: '" + JsStr(nr3) + "'}" + '\n' + ",{ title: '" + JsStr(bt4) + "',content: '" + JsStr(nr4) + "'}" + '\n' +
@@ -174,7 +159,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void iframe(string message, string gd, System.Web.UI.Page page)
     {
         string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.iframe({type: 2,title:false,resize: false" + '\n';
@@ -187,7 +171,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void iframe(string message, string kd, string gd, System.Web.UI.Page page)
     {
         // kd is the raw title value with no trailing comma needed, because a comma follows the
@@ -200,7 +183,6 @@ public class layeriujq
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static void print(string divid, System.Web.UI.Page page)
     {
         // Calls the printThis jQuery plugin on the element with this id, so that plugin must be
