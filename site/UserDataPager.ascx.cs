@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 /// <summary>
 /// Shows a query's rows page by page in a GridView or DataList. Each instance has its own pds; the
 /// page shown is kept in ViewState, and a postback refills pds at that page before the click
-/// handlers read it. lbtnForward moves to the previous page and lbtnBackwards to the next.
+/// handlers read it.
 /// </summary>
 public class UserDataPager : System.Web.UI.UserControl
 {
@@ -25,8 +25,8 @@ public class UserDataPager : System.Web.UI.UserControl
     protected Label lblCurrentPage;
     protected Label lblcount;
     protected LinkButton lbtnFirst;
-    protected LinkButton lbtnForward;
-    protected LinkButton lbtnBackwards;
+    protected LinkButton lbtnPrevious;
+    protected LinkButton lbtnNext;
     protected LinkButton lbtnLast;
 
     //操作的对象
@@ -104,12 +104,12 @@ public class UserDataPager : System.Web.UI.UserControl
             {
                 // Only the next and last links are set here; the click handlers set the first and
                 // previous links.
-                lbtnBackwards.Enabled = true;
+                lbtnNext.Enabled = true;
                 lbtnLast.Enabled = true;
             }
             else
             {
-                lbtnBackwards.Enabled = false;
+                lbtnNext.Enabled = false;
                 lbtnLast.Enabled = false;
             }
 
@@ -159,15 +159,15 @@ public class UserDataPager : System.Web.UI.UserControl
 
         //判断按钮是否可用
         lbtnFirst.Enabled = false;
-        lbtnForward.Enabled = false;
-        lbtnBackwards.Enabled = true;
+        lbtnPrevious.Enabled = false;
+        lbtnNext.Enabled = true;
         lbtnLast.Enabled = true;
 
     }
     #endregion
 
     #region 上一页
-    protected void lbtnForward_Click(object sender, EventArgs e)
+    protected void lbtnPrevious_Click(object sender, EventArgs e)
     {
         if (pds.CurrentPageIndex > 0)
         {
@@ -175,12 +175,12 @@ public class UserDataPager : System.Web.UI.UserControl
             PageView(pds.CurrentPageIndex);//绑定当前页
 
             //判断按钮是否可用
-            lbtnBackwards.Enabled = true;
+            lbtnNext.Enabled = true;
             lbtnLast.Enabled = true;
 
             if (pds.CurrentPageIndex == 0)
             {
-                lbtnForward.Enabled = false;
+                lbtnPrevious.Enabled = false;
                 lbtnFirst.Enabled = false;
             }
 
@@ -190,20 +190,20 @@ public class UserDataPager : System.Web.UI.UserControl
     #endregion
 
     #region 下一页
-    protected void lbtnBackwards_Click(object sender, EventArgs e)
+    protected void lbtnNext_Click(object sender, EventArgs e)
     {
         // Advancing stops at the last index, PageCount - 1.
         if (pds.CurrentPageIndex < pds.PageCount - 1)
         {
             lbtnFirst.Enabled = true;
-            lbtnForward.Enabled = true;
+            lbtnPrevious.Enabled = true;
 
             pds.CurrentPageIndex = pds.CurrentPageIndex + 1;
             PageView(pds.CurrentPageIndex);//绑定当前页
 
             if (pds.CurrentPageIndex == pds.PageCount - 1)
             {
-                lbtnBackwards.Enabled = false;
+                lbtnNext.Enabled = false;
                 lbtnLast.Enabled = false;
             }
 
@@ -221,9 +221,9 @@ public class UserDataPager : System.Web.UI.UserControl
 
         //判断按钮是否可用
         lbtnLast.Enabled = false;
-        lbtnBackwards.Enabled = false;
+        lbtnNext.Enabled = false;
         lbtnFirst.Enabled = true;
-        lbtnForward.Enabled = true;
+        lbtnPrevious.Enabled = true;
     }
     #endregion
 }

@@ -39,14 +39,14 @@ def test_pager_moves_through_the_departments(site):
         grid = re.search(r'id="DepartmentGrid".*?</table>', page.body, re.S).group(0)
         assert re.findall(r"<tr>\s*<td>(\d+)</td>", grid) == ids[5 * (k - 1):5 * k]
         # Previous and first are links only past page 1, next and last only before the last page.
-        assert ("Pager$lbtnForward" in page.body, "Pager$lbtnBackwards" in page.body) == (k > 1, k < last)
+        assert ("Pager$lbtnPrevious" in page.body, "Pager$lbtnNext" in page.body) == (k > 1, k < last)
         return page
 
     page = shows(b.get("/PagerExample.aspx"), 1)
-    page = shows(b.post(page, target="Pager$lbtnBackwards"), 2)
+    page = shows(b.post(page, target="Pager$lbtnNext"), 2)
     shows(Browser().get("/PagerExample.aspx"), 1)  # another visitor's pager moves on its own
-    page = shows(b.post(page, target="Pager$lbtnBackwards"), 3)
-    page = shows(b.post(page, target="Pager$lbtnForward"), 2)
+    page = shows(b.post(page, target="Pager$lbtnNext"), 3)
+    page = shows(b.post(page, target="Pager$lbtnPrevious"), 2)
     page = shows(b.post(page, target="Pager$lbtnLast"), last)
     shows(b.post(page, target="Pager$lbtnFirst"), 1)
 
