@@ -111,7 +111,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             // Records are grouped by name, so the grid gets one row per employee
                             // however many daily records they have. Two people with the same name
                             // fall into one row.
@@ -119,8 +119,9 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                                      group n by n.xm into g
                                      select g;
 
-                            // RdAGGZKData returns null only if building the table failed. Then the
-                            // grid is left as it was and the error already sits in the name box.
+                            // CreateStatisticsTable returns null only if building the table
+                            // failed. Then the grid is left as it was and the error already sits
+                            // in the name box.
                             if (dt != null)
                             {
                                 int i = 1;
@@ -181,7 +182,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -234,7 +235,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -287,7 +288,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -343,7 +344,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -394,7 +395,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -448,7 +449,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
 
                             var zz = from n in jhspArr
                                      group n by n.xm into g
@@ -501,7 +502,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
                         }
                         else
                         {
-                            dt = RdAGGZKData();
+                            dt = CreateStatisticsTable();
                             var zz = from n in jhspArr
                                      group n by n.xm into g
                                      select g;
@@ -551,7 +552,7 @@ public partial class admin_gly_tjkq : System.Web.UI.Page
     /// column except the sequence number is a string, because counts carry the "天" suffix and the
     /// month column can hold "全部".
     /// </summary>
-    private DataTable RdAGGZKData()
+    private DataTable CreateStatisticsTable()
     {
         try
         {
