@@ -33,7 +33,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
         {
             BindData();  //调用自定义函数进行数据绑定
 
-            BinYgxx();
+            BindYgxx();
             //绑定上下班类型列表
             foreach (string  item in wnc.sw())
 	        {
@@ -148,7 +148,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             // by the GridView.
             var ddlproduct = db.Wy_bm;
             // Mono's GridView pages only an ICollection and does not read an ObjectQuery through its
-            // IListSource, so the rows are listed here (also in BinYgxx).
+            // IListSource, so the rows are listed here (also in BindYgxx).
             GridView1.DataSource = ddlproduct.ToList();
             GridView1.DataBind();
         }
@@ -157,7 +157,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
     /// <summary>
     /// 绑定员工信息管理列表
     /// </summary>
-    private void BinYgxx()
+    private void BindYgxx()
     {
         try
         {
@@ -195,15 +195,15 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             int ID = int.Parse(id);
             // In edit mode the first cell holds the bound TextBox as Controls[0]. A change to the
             // column order breaks this cast.
-            string bcccdmc = ((TextBox)GridView1.Rows[e.RowIndex].Cells[0].Controls[0]).Text.ToString().Trim();
-            if (bcccdmc == string.Empty)
+            string bmmc = ((TextBox)GridView1.Rows[e.RowIndex].Cells[0].Controls[0]).Text.Trim();
+            if (bmmc == string.Empty)
             {
                 Lbl_bm_ts.Text = "更改失败:部门名称不能为空";
                 return;
             }
             
                 var a = from Wy_bm_one in db.Wy_bm
-                        where Wy_bm_one.bm == bcccdmc
+                        where Wy_bm_one.bm == bmmc
                         select Wy_bm_one;
                 // A new name is accepted only if no department has it, which stops duplicate
                 // department names. Saving a row with its own unchanged name also counts as a
@@ -212,7 +212,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                 {
                     using (TransactionScope ts = new TransactionScope())
                     {
-                        db.Wy_bm.Where(n => n.ID == ID).First().bm = bcccdmc;
+                        db.Wy_bm.Where(n => n.ID == ID).First().bm = bmmc;
                         db.SaveChanges();
                         ts.Complete();
                         Lbl_bm_ts.Text = "更改完成！";
@@ -246,7 +246,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
     protected void Btn_sxzt_Click(object sender, EventArgs e)
     {
         BindData();
-        BinYgxx();
+        BindYgxx();
         Lbl_bm_ts.Text = "刷新完成！";
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
@@ -259,7 +259,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
 
             int ID = int.Parse(GridView1.DataKeys[gvrow].Value.ToString());
             TextBox tb_cx = (TextBox)GridView1.Rows[gvrow].FindControl("txt_cx");
-            String xh = tb_cx.Text.Trim();//获取用户输入的部门名称
+            String bmmc = tb_cx.Text.Trim();//获取用户输入的部门名称
             if (tb_cx.Text.Trim() == string.Empty)//判空
             {
                 Lbl_bm_ts.Text = "更改失败:部门名称不能为空";
@@ -267,7 +267,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             }
 
             var a = from Wy_bm_one in db.Wy_bm
-                    where Wy_bm_one.bm == xh
+                    where Wy_bm_one.bm == bmmc
                     select Wy_bm_one;
 
             if (a.Count() == 0)
@@ -276,11 +276,11 @@ public partial class admin_jcxxsz : System.Web.UI.Page
                 {
                     // Only bm is set. The ID is left to the database, and the row ID read above is
                     // not used for the insert.
-                    Wy_bm Wy_bm_one_insert = new Wy_bm() { bm = xh };
+                    Wy_bm Wy_bm_one_insert = new Wy_bm() { bm = bmmc };
                     db.Wy_bm.AddObject(Wy_bm_one_insert);
                     db.SaveChanges();
                     ts.Complete();
-                    Lbl_bm_ts.Text = xh + "添加完成！";
+                    Lbl_bm_ts.Text = bmmc + "添加完成！";
                 }
                 BindData();
             }
@@ -349,7 +349,7 @@ public partial class admin_jcxxsz : System.Web.UI.Page
             }
             // The list is rebound once the scope has ended (a completed scope refuses new work), so
             // the deleted staff member drops out of view at once.
-            BinYgxx();
+            BindYgxx();
         }
         catch
         {
@@ -403,6 +403,6 @@ public partial class admin_jcxxsz : System.Web.UI.Page
     protected void gv_yggl_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         gv_yggl.PageIndex = e.NewPageIndex;
-        BinYgxx();
+        BindYgxx();
     }
 }
