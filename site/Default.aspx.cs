@@ -65,8 +65,7 @@ public partial class _Default : System.Web.UI.Page
         TabContainer1.ActiveTabIndex = 1;
         if (!IsPostBack)
         {
-            bool a = IsInternalAddress();
-            if (a)
+            if (IsInternalAddress())
             {
                 Lbl_ts.Text = "";
                 Lbl_kq_ts.Text = "";
@@ -139,7 +138,7 @@ public partial class _Default : System.Web.UI.Page
                 Lbl_kq_ts.Text = "姓名不能为空";
                 return;
             }
-            IQueryable<Wy_user> u_ry = entities.Wy_user.Where(g => g.Bmid == bmid && g.Xm == xm && g.Mac == mac && (bool)g.Issh == true);
+            IQueryable<Wy_user> u_ry = entities.Wy_user.Where(g => g.Bmid == bmid && g.Xm == xm && g.Mac == mac && g.Issh == true);
             if (u_ry.Count() == 0)
             {
                 Lbl_kq_ts.Text = " 请确认姓名与经理修机密码是否匹配 ";
@@ -333,14 +332,10 @@ public partial class _Default : System.Web.UI.Page
 
     private string GetClientMac()
     {
-        string Return = string.Empty;
         try
         {
             string CliIP = Request.UserHostAddress;
-            Return = (CliIP).ToString().Trim();
-            Int32 ldest = inet_addr(Return);        //目的ip 
-            //源ip 
-            Int32 lsrc = inet_addr("");
+            Int32 ldest = inet_addr(CliIP.Trim());        //目的ip 
             Int64 macinfo = new Int64();
             Int32 len = 6;
             int res = SendARP(ldest, 0, ref macinfo, ref len);

@@ -27,17 +27,13 @@ public class hqremetomac : System.Web.UI.Page
         {
             string ip = Request.UserHostAddress;
 
-            string dest = Request.UserHostAddress.ToString().Trim();
-
-            Int32 ldest = inet_addr(dest); //目的地的ip   
-
-            Int32 lhost = inet_addr("");   //本地服务的ip   
+            Int32 ldest = inet_addr(ip.Trim()); //目的地的ip   
 
             Int64 macinfo = new Int64();
 
             Int32 len = 6;
 
-            int res = SendARP(ldest, 0, ref macinfo, ref len);
+            SendARP(ldest, 0, ref macinfo, ref len);
     
             string mac_dest = macinfo.ToString("X");         
 
