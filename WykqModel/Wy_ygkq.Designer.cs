@@ -32,20 +32,20 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.id;
+                return this._id;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                if (this.id != value)
+                if (this._id != value)
                 {
                     this.ReportPropertyChanging("ID");
-                    this.id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this._id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("ID");
                 }
             }
         }
-        private long id;
+        private long _id;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -54,17 +54,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.yhid1;
+                return this._yhid;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("yhid");
-                this.yhid1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._yhid = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("yhid");
             }
         }
-        private Nullable<int> yhid1;
+        private Nullable<int> _yhid;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -73,17 +73,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.swsb1;
+                return this._swsb;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("swsb");
-                this.swsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._swsb = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("swsb");
             }
         }
-        private Nullable<global::System.DateTime> swsb1;
+        private Nullable<global::System.DateTime> _swsb;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -92,17 +92,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.swxb1;
+                return this._swxb;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("swxb");
-                this.swxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._swxb = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("swxb");
             }
         }
-        private Nullable<global::System.DateTime> swxb1;
+        private Nullable<global::System.DateTime> _swxb;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -111,17 +111,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.xwsb1;
+                return this._xwsb;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("xwsb");
-                this.xwsb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._xwsb = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("xwsb");
             }
         }
-        private Nullable<global::System.DateTime> xwsb1;
+        private Nullable<global::System.DateTime> _xwsb;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -130,17 +130,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.xwxb1;
+                return this._xwxb;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("xwxb");
-                this.xwxb1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._xwxb = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("xwxb");
             }
         }
-        private Nullable<global::System.DateTime> xwxb1;
+        private Nullable<global::System.DateTime> _xwxb;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -149,17 +149,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.xm1;
+                return this._xm;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("xm");
-                this.xm1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._xm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("xm");
             }
         }
-        private string xm1;
+        private string _xm;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -168,17 +168,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.bm1;
+                return this._bm;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("bm");
-                this.bm1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._bm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("bm");
             }
         }
-        private string bm1;
+        private string _bm;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -187,17 +187,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.khn1;
+                return this._khn;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("khn");
-                this.khn1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._khn = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("khn");
             }
         }
-        private Nullable<int> khn1;
+        private Nullable<int> _khn;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -206,17 +206,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.khy1;
+                return this._khy;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("khy");
-                this.khy1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._khy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("khy");
             }
         }
-        private Nullable<int> khy1;
+        private Nullable<int> _khy;
         
         [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
@@ -225,17 +225,17 @@ namespace WykqModel
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return this.khxqj1;
+                return this._khxqj;
             }
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.ReportPropertyChanging("khxqj");
-                this.khxqj1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                this._khxqj = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("khxqj");
             }
         }
-        private string khxqj1;
+        private string _khxqj;
 
         #endregion
 
