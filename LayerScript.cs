@@ -89,7 +89,7 @@ public class LayerScript
     {
         // bt is spliced before "title:", so it must be empty or end with a comma. The same applies
         // to kd before "resize". gd is a raw area literal, for example "['600px','400px']".
-        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.iframe({" + '\n' + "type: 2," + bt + "title:" + kd + "resize: false," + '\n' + "area: " + gd + '\n' + ",shade: 0.3,shadeClose:true," + '\n' + "content: '" + JsStr(message) + "'});});" + '\n' + "</script>";
+        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.open({" + '\n' + "type: 2," + bt + "title:" + kd + "resize: false," + '\n' + "area: " + gd + '\n' + ",shade: 0.3,shadeClose:true," + '\n' + "content: '" + JsStr(message) + "'});});" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
             page.ClientScript.RegisterStartupScript(page.GetType(), "", text);
@@ -101,7 +101,7 @@ public class LayerScript
         // The first layer closes itself after gdsj milliseconds. Its end callback then opens the
         // iframe window, so the two dialogs appear one after the other, never together.
         string text = "<script type='text/javascript'>" + '\n' + "layer.ready(function () {" + '\n' + "layer.open({" + '\n' + "title: " + kdx + "offset: " + gdx + '\n' + ",anim: 4,time: " + gdsj + ",closeBtn: 3, shade:[0],content: '" + JsStr(urlx) + "',end: "
-                      + "function () {" + '\n' + "layer.ready(function () {" + '\n' + "layer.iframe({" + '\n' + "type: 2," + bt + "title:" + kdd + "resize: false," + '\n' + "area: " + gdd + '\n' + ",shade: 0.3,shadeClose:true," + '\n' + "content: '" + JsStr(urld) + "'});" + '\n'
+                      + "function () {" + '\n' + "layer.ready(function () {" + '\n' + "layer.open({" + '\n' + "type: 2," + bt + "title:" + kdd + "resize: false," + '\n' + "area: " + gdd + '\n' + ",shade: 0.3,shadeClose:true," + '\n' + "content: '" + JsStr(urld) + "'});" + '\n'
                       + "});" + '\n' + "}});});" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
@@ -161,7 +161,7 @@ public class LayerScript
 
     public static void iframe(string message, string gd, System.Web.UI.Page page)
     {
-        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.iframe({type: 2,title:false,resize: false" + '\n';
+        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.open({type: 2,title:false,resize: false" + '\n';
         // Hides the title bar and the close buttons that follow the first close icon, leaving
         // shadeClose (a click on the mask) as the way to dismiss the window.
         text = text + ",shade: 0.3,shadeClose:true,area: " + gd + '\n' + ",content: '" + JsStr(message) + "'});" + '\n' + "$('.layui-layer-title').hide()" + '\n' + "$('.layui-layer-close1').hide().next().hide()});" + '\n' + "</script>";
@@ -175,7 +175,7 @@ public class LayerScript
     {
         // kd is the raw title value with no trailing comma needed, because a comma follows the
         // line break.
-        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.iframe({type: 2,resize: false,title:" + kd + '\n';
+        string text = "<script type='text/javascript'>layer.ready(function(){" + '\n' + "layer.open({type: 2,resize: false,title:" + kd + '\n';
         text = text + ",shade: 0.3,shadeClose:true,area: " + gd + '\n' + ",content: '" + JsStr(message) + "'});});" + '\n' + "</script>";
         if (!page.ClientScript.IsStartupScriptRegistered(page.GetType(), ""))
         {
